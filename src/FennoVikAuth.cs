@@ -101,25 +101,24 @@ namespace FennoVik {
 		}
 		
 		/// <summary>
-		/// Reports success only when both the URL and the stream name are non-empty; the share link
-		/// is set either way.
+		/// Reports success only when the URL is non-empty, and so is the stream name unless the URL is
+		/// SRT, which carries everything; the share link is set either way.
 		/// </summary>
 		public override bool GetRtmp(out string rtmpUrl, out string streamName) {
 			streamName = Channel.StreamName;
 			rtmpUrl = Channel.RtmpUrl;
 			ShareLink = Channel.Link;
-			return !string.IsNullOrEmpty(rtmpUrl) && !string.IsNullOrEmpty(streamName);
+			return !string.IsNullOrEmpty(rtmpUrl) && (!string.IsNullOrEmpty(streamName) || rtmpUrl.StartsWith("srt"));
 		}
 		
 		public override bool GetRtmp(StartStreamArgs streamArgs) {
 			base.GetRtmp(streamArgs);
 			bool isValid = true;
-			// For the "rtsp" service type, the credentials are cleared on the channel itself
-			// before being copied, so they stay cleared after this call.
-			if (!string.IsNullOrEmpty(Channel.Username) && !string.IsNullOrEmpty(Channel.Username)) { if (Channel.ServiceType == "rtsp") Channel.Username = Channel.Password = null; Username = Channel.Username; Password = Channel.Password; } // RTSP needs no credentials
+			// For the "rtsp" service type, the auth hands on no credentials; the channel keeps its own.
+			if (!string.IsNullOrEmpty(Channel.Username) && !string.IsNullOrEmpty(Channel.Username)) { if (Channel.ServiceType == "rtsp") Username = Password = null; else { Username = Channel.Username; Password = Channel.Password; } } // RTSP needs no credentials
 			streamArgs.RtmpUrl = Channel.RtmpUrl;
 			streamArgs.StreamName = Channel.StreamName;
-			isValid = !string.IsNullOrEmpty(Channel.RtmpUrl) && !string.IsNullOrEmpty(Channel.StreamName);
+			isValid = !string.IsNullOrEmpty(Channel.RtmpUrl) && (!string.IsNullOrEmpty(Channel.StreamName) || Channel.RtmpUrl.StartsWith("srt"));
 			// The result is also kept in isRtmpValid.
 			return isRtmpValid = isValid;
 		}

@@ -99,10 +99,6 @@ namespace FennoVik
 
             var isSrt = selectedUrl.ToString().StartsWith("srt://");
 
-            // rbSrt has no CheckedChanged handler of its own, so the delay and bandwidth-test
-            // state is refreshed here.
-            rbRtsp_CheckedChanged(null, null);
-
             if (isSrt)
             {
                 //if srt, then select srt and leave rtsp RBs intact
@@ -128,6 +124,10 @@ namespace FennoVik
                         rbRtmp.Checked = true;
                 }
             }
+
+            // rbSrt has no CheckedChanged handler of its own, so the delay and bandwidth-test
+            // state is refreshed here, once the buttons are set.
+            rbRtsp_CheckedChanged(null, null);
         }
 
         private void rbRtsp_CheckedChanged(object sender, EventArgs e)
