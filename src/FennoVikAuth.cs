@@ -33,13 +33,12 @@ namespace FennoVik {
 			// one invalidates the cached token, accounts and lives.
 			string newTokenCreds = $"{Channel.Username}|{Channel.Password}";
 			if (string.IsNullOrEmpty(tokenCreds)) tokenCreds = newTokenCreds;
-			else if (tokenCreds != newTokenCreds) { token = null; accounts = null; account = null; lives = null; } // credentials changed - reload everything
+			else if (tokenCreds != newTokenCreds) { tokenCreds = newTokenCreds; token = null; accounts = null; account = null; lives = null; } // credentials changed - reload everything
 			Exception e = null;
 			string r;
 			if (token == null) {
-				// Credentials are sent form-encoded as they stand, without escaping, so a '&' or
-				// '=' in the password would split the body differently.
-				r = Utils.GenerateHttpWebRequestResponse("https://api.fennovik.ru/app/oauth/v1/token/", $"username={Channel.Username}&password={Channel.Password}", "POST", ref e);
+				// Credentials are sent form-encoded, each value escaped.
+				r = Utils.GenerateHttpWebRequestResponse(Urls.Token, $"username={Uri.EscapeDataString(Channel.Username)}&password={Uri.EscapeDataString(Channel.Password)}", "POST", ref e);
 				if (e != null) throw new ShowMessageException(string.Format(((ChannelProps)mParent2).GetLocalizedText("msgInvalidCredentials"), Environment.NewLine + Environment.NewLine + e.Message + Environment.NewLine + Environment.NewLine));
 				if (string.IsNullOrEmpty(r)) throw new ShowMessageException(((ChannelProps)mParent2).GetLocalizedText("msgTokenApiResultIsEmpty"));
 				try { token = Utils.FromJson<TokenJson>(r); }
@@ -47,7 +46,7 @@ namespace FennoVik {
 			}
 
 			if (accounts == null) {
-				r = Utils.GenerateHttpWebRequestResponse("https://api.fennovik.ru/app/inventory/v1/accounts/", null, "GET", null, null, new Dictionary<string, string>{{ "CDN-AUTH-TOKEN", token.token }}, ref e, false);
+				r = Utils.GenerateHttpWebRequestResponse(Urls.Accounts, null, "GET", null, null, new Dictionary<string, string>{{ "CDN-AUTH-TOKEN", token.token }}, ref e, false);
 				if (e != null) throw new ShowMessageException(string.Format(((ChannelProps)mParent2).GetLocalizedText("msgAccountsApiError"), Environment.NewLine + Environment.NewLine + e.Message + Environment.NewLine + Environment.NewLine));
 				if (string.IsNullOrEmpty(r)) throw new ShowMessageException(((ChannelProps)mParent2).GetLocalizedText("msgAccountsApiResultIsEmpty"));
 				try { accounts = Utils.FromJson<List<AccountJson>>(r); }
@@ -62,7 +61,7 @@ namespace FennoVik {
 			if (account.status != "active") { accounts = null; throw new ShowMessageException(string.Format(((ChannelProps)mParent2).GetLocalizedText("msgAccountIsNotActive"), account.name)); }
 			// An empty cached list counts as not loaded, so lives are fetched again.
 			if (lives == null || lives.Count == 0) {
-				r = Utils.GenerateHttpWebRequestResponse("https://api.fennovik.ru/cdn/api/v1/{account_name}/resource/live".Replace("{account_name}", account.name), null, "GET", null, null, new Dictionary<string, string> { { "CDN-AUTH-TOKEN", token.token } }, ref e, false);
+				r = Utils.GenerateHttpWebRequestResponse(Urls.LivesTemplate.Replace("{account_name}", account.name), null, "GET", null, null, new Dictionary<string, string> { { "CDN-AUTH-TOKEN", token.token } }, ref e, false);
 				if (e != null) throw new ShowMessageException(string.Format(((ChannelProps)mParent2).GetLocalizedText("msgLivesApiError"), Environment.NewLine + Environment.NewLine + e.Message + Environment.NewLine + Environment.NewLine));
 				if (string.IsNullOrEmpty(r)) throw new ShowMessageException(((ChannelProps)mParent2).GetLocalizedText("msgLivessApiResultIsEmpty"));
 				try { lives = Utils.FromJson<List<LiveJson>>(r); }
