@@ -47,14 +47,14 @@ namespace SplitMediaLabs.Xsplit.AddinFramework
         protected Panel pnlNConfigure = new Panel { Location = new Point(290, 16), Size = new Size(120, 30) };
         protected Panel pnlNExtra = new Panel(), pnlNBuffer = new Panel(), pnlNResolution = new Panel(), pnlNPreset = new Panel();
         protected Panel pnlNMaxKeyint = new Panel(), pnlNQuality = new Panel(), pnlStrictCBR = new Panel(), pnlNFPS = new Panel();
-        protected FlowLayoutPanel flpStreamDelay = new FlowLayoutPanel { AutoSize = true };
+        protected FlowLayoutPanel flpStreamDelay = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
         protected FlowLayoutPanel flpMultitrack = new FlowLayoutPanel();
         protected CheckBox chkStreamDelay = new CheckBox { Text = "Stream delay (s)", AutoSize = true };
         protected CheckBox chkRecordStream = new CheckBox { Text = "Record stream", AutoSize = true };
         protected NumericUpDown numStreamDelay = new NumericUpDown(), numMaxBitrate = new NumericUpDown();
         protected NumericUpDown numMaxBitrate2 = new NumericUpDown { Location = new Point(150, 20), Maximum = 100000, Value = 2500 };
         protected PictureBox pictureBox1 = new PictureBox(), pictureBox2 = new PictureBox(), pbMultitrack = new PictureBox();
-        protected LinkLabel lnkSignUpHere = new LinkLabel();
+        protected LinkLabel lnkSignUpHere = new LinkLabel { AutoSize = true };
         protected Button btnOK = new Button { Text = "OK" };
         protected Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
         protected Button btnDeleteChannel = new Button { Text = "Delete" };
