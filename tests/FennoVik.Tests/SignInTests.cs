@@ -101,12 +101,8 @@ namespace FennoVik.Tests
         public void ReopeningSelectsTheSavedEntryAndServiceType()
         {
             var channel = Api.Login();
-            using (var props = Open(channel))
-            {
-                Api.Pick(props, "Main stage");
-                Get<RadioButton>(props, "rbRtsp").Checked = true;
-                Get<Button>(props, "btnOK").PerformClick();
-            }
+            channel.StreamChannel = "Main stage";
+            channel.ServiceType = "rtsp";
             using (var props = Open(channel))
             {
                 Assert.Equal(Api.Anna, Get<TextBox>(props, "txtUsername").Text);
