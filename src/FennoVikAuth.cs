@@ -117,7 +117,7 @@ namespace FennoVik {
 			if (!string.IsNullOrEmpty(Channel.Username) && !string.IsNullOrEmpty(Channel.Username)) { if (Channel.ServiceType == "rtsp") Username = Password = null; else { Username = Channel.Username; Password = Channel.Password; } } // RTSP needs no credentials
 			streamArgs.RtmpUrl = Channel.RtmpUrl;
 			streamArgs.StreamName = Channel.StreamName;
-			isValid = !string.IsNullOrEmpty(Channel.RtmpUrl) && (!string.IsNullOrEmpty(Channel.StreamName) || Channel.RtmpUrl.StartsWith("srt"));
+			isValid = GetRtmp(out string rtmpUrl, out string streamName);
 			// The result is also kept in isRtmpValid.
 			return isRtmpValid = isValid;
 		}
