@@ -117,7 +117,7 @@ namespace FennoVik {
 			if (!string.IsNullOrEmpty(Channel.Username) && !string.IsNullOrEmpty(Channel.Username)) { if (Channel.ServiceType == "rtsp") Username = Password = null; else { Username = Channel.Username; Password = Channel.Password; } } // RTSP needs no credentials
 			streamArgs.RtmpUrl = Channel.RtmpUrl;
 			streamArgs.StreamName = Channel.StreamName;
-			isValid = GetRtmp(out string rtmpUrl, out string streamName);
+			isValid = GetRtmp(out _, out _);
 			// The result is also kept in isRtmpValid.
 			return isRtmpValid = isValid;
 		}
