@@ -12,7 +12,6 @@ namespace FennoVik {
 	public class FennoVikAuth : StreamAuth {
 		private ChannelProps mParent;
 		private bool isRtmpValid = false;
-		private FennoVikProps mParent2;
 		private string tokenCreds;
 		private TokenJson token;
 		private List<AccountJson> accounts;
@@ -20,10 +19,9 @@ namespace FennoVik {
 		private List<LiveJson> lives;
 		public FennoVikAuth(ChannelProps parent) {
 			mParent = parent;
-			mParent2 = (FennoVikProps)mParent;
 		}
-		~FennoVikAuth() { mParent = mParent2 = null; }
-		public void Dispose() { mParent = mParent2 = null; }
+		~FennoVikAuth() { mParent = null; }
+		public void Dispose() { mParent = null; }
 		public override bool CheckRtmp() { return true; }
 
 		public override Dictionary<string, string> GetChannels() {
@@ -39,37 +37,37 @@ namespace FennoVik {
 			if (token == null) {
 				// Credentials are sent form-encoded, each value escaped.
 				r = Utils.GenerateHttpWebRequestResponse(Urls.Token, $"username={Uri.EscapeDataString(Channel.Username)}&password={Uri.EscapeDataString(Channel.Password)}", "POST", ref e);
-				if (e != null) throw new ShowMessageException(string.Format(((ChannelProps)mParent2).GetLocalizedText("msgInvalidCredentials"), Environment.NewLine + Environment.NewLine + e.Message + Environment.NewLine + Environment.NewLine));
-				if (string.IsNullOrEmpty(r)) throw new ShowMessageException(((ChannelProps)mParent2).GetLocalizedText("msgTokenApiResultIsEmpty"));
+				if (e != null) throw new ShowMessageException(string.Format(mParent.GetLocalizedText("msgInvalidCredentials"), Environment.NewLine + Environment.NewLine + e.Message + Environment.NewLine + Environment.NewLine));
+				if (string.IsNullOrEmpty(r)) throw new ShowMessageException(mParent.GetLocalizedText("msgTokenApiResultIsEmpty"));
 				try { token = Utils.FromJson<TokenJson>(r); }
-				catch (Exception ex) { throw new ShowMessageException(string.Format(((ChannelProps)mParent2).GetLocalizedText("msgTokenApiResultJsonError"), Environment.NewLine + Environment.NewLine + ex.Message + Environment.NewLine + Environment.NewLine)); }
+				catch (Exception ex) { throw new ShowMessageException(string.Format(mParent.GetLocalizedText("msgTokenApiResultJsonError"), Environment.NewLine + Environment.NewLine + ex.Message + Environment.NewLine + Environment.NewLine)); }
 			}
 
 			if (accounts == null) {
 				r = Utils.GenerateHttpWebRequestResponse(Urls.Accounts, null, "GET", null, null, new Dictionary<string, string>{{ "CDN-AUTH-TOKEN", token.token }}, ref e, false);
-				if (e != null) throw new ShowMessageException(string.Format(((ChannelProps)mParent2).GetLocalizedText("msgAccountsApiError"), Environment.NewLine + Environment.NewLine + e.Message + Environment.NewLine + Environment.NewLine));
-				if (string.IsNullOrEmpty(r)) throw new ShowMessageException(((ChannelProps)mParent2).GetLocalizedText("msgAccountsApiResultIsEmpty"));
+				if (e != null) throw new ShowMessageException(string.Format(mParent.GetLocalizedText("msgAccountsApiError"), Environment.NewLine + Environment.NewLine + e.Message + Environment.NewLine + Environment.NewLine));
+				if (string.IsNullOrEmpty(r)) throw new ShowMessageException(mParent.GetLocalizedText("msgAccountsApiResultIsEmpty"));
 				try { accounts = Utils.FromJson<List<AccountJson>>(r); }
-				catch (Exception ex) { throw new ShowMessageException(string.Format(((ChannelProps)mParent2).GetLocalizedText("msgAccountsApiResultJsonError"), Environment.NewLine + Environment.NewLine + ex.Message + Environment.NewLine + Environment.NewLine)); }
+				catch (Exception ex) { throw new ShowMessageException(string.Format(mParent.GetLocalizedText("msgAccountsApiResultJsonError"), Environment.NewLine + Environment.NewLine + ex.Message + Environment.NewLine + Environment.NewLine)); }
 			}
 			// Clearing accounts before throwing makes the next call fetch them again instead of
 			// reusing an empty list.
-			if (accounts.Count == 0) { accounts = null; throw new ShowMessageException(((ChannelProps)mParent2).GetLocalizedText("msgAccountsApiResultIsEmpty")); }
+			if (accounts.Count == 0) { accounts = null; throw new ShowMessageException(mParent.GetLocalizedText("msgAccountsApiResultIsEmpty")); }
 			account = accounts[0]; // first account is used
 			// Only the first account is checked, and an inactive one also clears the cache so a
 			// later call can pick up a reactivated account.
-			if (account.status != "active") { accounts = null; throw new ShowMessageException(string.Format(((ChannelProps)mParent2).GetLocalizedText("msgAccountIsNotActive"), account.name)); }
+			if (account.status != "active") { accounts = null; throw new ShowMessageException(string.Format(mParent.GetLocalizedText("msgAccountIsNotActive"), account.name)); }
 			// An empty cached list counts as not loaded, so lives are fetched again.
 			if (lives == null || lives.Count == 0) {
 				r = Utils.GenerateHttpWebRequestResponse(Urls.LivesTemplate.Replace("{account_name}", account.name), null, "GET", null, null, new Dictionary<string, string> { { "CDN-AUTH-TOKEN", token.token } }, ref e, false);
-				if (e != null) throw new ShowMessageException(string.Format(((ChannelProps)mParent2).GetLocalizedText("msgLivesApiError"), Environment.NewLine + Environment.NewLine + e.Message + Environment.NewLine + Environment.NewLine));
-				if (string.IsNullOrEmpty(r)) throw new ShowMessageException(((ChannelProps)mParent2).GetLocalizedText("msgLivessApiResultIsEmpty"));
+				if (e != null) throw new ShowMessageException(string.Format(mParent.GetLocalizedText("msgLivesApiError"), Environment.NewLine + Environment.NewLine + e.Message + Environment.NewLine + Environment.NewLine));
+				if (string.IsNullOrEmpty(r)) throw new ShowMessageException(mParent.GetLocalizedText("msgLivessApiResultIsEmpty"));
 				try { lives = Utils.FromJson<List<LiveJson>>(r); }
-				catch (Exception ex) { throw new ShowMessageException(string.Format(((ChannelProps)mParent2).GetLocalizedText("msgLivessApiResultJsonError"), Environment.NewLine + Environment.NewLine + ex.Message + Environment.NewLine + Environment.NewLine)); }
+				catch (Exception ex) { throw new ShowMessageException(string.Format(mParent.GetLocalizedText("msgLivessApiResultJsonError"), Environment.NewLine + Environment.NewLine + ex.Message + Environment.NewLine + Environment.NewLine)); }
 			}
 			// Clearing lives before throwing makes the next call fetch them again instead of
 			// reusing an empty list.
-			if (lives.Count == 0) { lives = null; throw new ShowMessageException(((ChannelProps)mParent2).GetLocalizedText("msgLivessApiResultIsEmpty")); }
+			if (lives.Count == 0) { lives = null; throw new ShowMessageException(mParent.GetLocalizedText("msgLivessApiResultIsEmpty")); }
 			foreach (LiveJson live in lives) {
 				if (!live.active) continue;
 				IDictionary<string, object> liveStreams = live.streams;
@@ -95,7 +93,7 @@ namespace FennoVik {
 			}
 			// Active lives that yield no channel are reported as an error rather than as an empty
 			// list.
-			if (channels.Count == 0) throw new ShowMessageException(((ChannelProps)mParent2).GetLocalizedText("msgLivesHasNoActive"));
+			if (channels.Count == 0) throw new ShowMessageException(mParent.GetLocalizedText("msgLivesHasNoActive"));
 			return channels;
 		}
 		
