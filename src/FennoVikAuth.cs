@@ -70,26 +70,22 @@ namespace FennoVik {
 			if (lives.Count == 0) { lives = null; throw new ShowMessageException(mParent.GetLocalizedText("msgLivessApiResultIsEmpty")); }
 			foreach (LiveJson live in lives) {
 				if (!live.active) continue;
-				IDictionary<string, object> liveStreams = live.streams;
-				IEnumerator<KeyValuePair<string, object>> streamsE = liveStreams.GetEnumerator();
-				Dictionary<string, object> liveStreams1 = new Dictionary<string, object>(); // stream_name, password
+				Dictionary<string, object> firstStream = new Dictionary<string, object>(); // stream_name, password
 				// If the first value is not a Dictionary, the 'as' cast yields null and the
 				// lookups below throw.
-				while (streamsE.MoveNext()) { var cur = streamsE.Current; liveStreams1 = cur.Value as Dictionary<string, object>; break; } // only the first entry is taken
-				IDictionary<string, object> liveSettings = live.settings;
-				IEnumerator<KeyValuePair<string, object>> settingsE = liveSettings.GetEnumerator();
-				Dictionary<string, object> liveSettings1 = new Dictionary<string, object>(); // application, master_stream, dist_protocol, domain, pub_protocol, primary
-				while (settingsE.MoveNext()) { var cur = settingsE.Current; liveSettings1 = cur.Value as Dictionary<string, object>; break; } // only the first entry is taken
+				foreach (var stream in live.streams) { firstStream = stream.Value as Dictionary<string, object>; break; } // only the first entry is taken
+				Dictionary<string, object> firstSettings = new Dictionary<string, object>(); // application, master_stream, dist_protocol, domain, pub_protocol, primary
+				foreach (var settings in live.settings) { firstSettings = settings.Value as Dictionary<string, object>; break; } // only the first entry is taken
 				// These keys must be present in the first settings entry; a missing key throws
 				// KeyNotFoundException, which is not turned into a ShowMessageException.
-				var liveApplication = liveSettings1["application"];
-				string rtmpPublish = liveStreams1["stream_name"] as string;
-				string shareLink = string.Format("{0}://{1}/{2}/{3}/playlist.m3u8", liveSettings1["dist_protocol"], liveSettings1["domain"], liveApplication, liveSettings1["master_stream"]);
+				var liveApplication = firstSettings["application"];
+				string rtmpPublish = firstStream["stream_name"] as string;
+				string shareLink = string.Format("{0}://{1}/{2}/{3}/playlist.m3u8", firstSettings["dist_protocol"], firstSettings["domain"], liveApplication, firstSettings["master_stream"]);
 				// The value is "publishUrl|streamName|shareLink". For SRT, auth travels inside the
 				// streamid on port 19998, so the stream name is plain. Duplicate live names make
 				// Add throw.
-				if (live.type == "SRT-publish") channels.Add(live.name, string.Format("{0}|{1}|{2}", string.Format("{0}://{1}:19998/?streamid=#!::r={2}/{3},auth={4}", liveSettings1["pub_protocol"], liveSettings1["primary"], liveApplication, rtmpPublish, liveStreams1["password"]), rtmpPublish, shareLink)); // SRT
-				else channels.Add(live.name, string.Format("{0}|{1}|{2}", string.Format("{0}://{1}/{2}", liveSettings1["pub_protocol"], liveSettings1["primary"], liveApplication), $"{rtmpPublish}?auth={liveStreams1["password"] as string}", shareLink)); // RTMP
+				if (live.type == "SRT-publish") channels.Add(live.name, string.Format("{0}|{1}|{2}", string.Format("{0}://{1}:19998/?streamid=#!::r={2}/{3},auth={4}", firstSettings["pub_protocol"], firstSettings["primary"], liveApplication, rtmpPublish, firstStream["password"]), rtmpPublish, shareLink)); // SRT
+				else channels.Add(live.name, string.Format("{0}|{1}|{2}", string.Format("{0}://{1}/{2}", firstSettings["pub_protocol"], firstSettings["primary"], liveApplication), $"{rtmpPublish}?auth={firstStream["password"] as string}", shareLink)); // RTMP
 			}
 			// Active lives that yield no channel are reported as an error rather than as an empty
 			// list.
@@ -110,14 +106,12 @@ namespace FennoVik {
 		
 		public override bool GetRtmp(StartStreamArgs streamArgs) {
 			base.GetRtmp(streamArgs);
-			bool isValid = true;
 			// For the "rtsp" service type, the auth hands on no credentials; the channel keeps its own.
 			if (!string.IsNullOrEmpty(Channel.Username) && !string.IsNullOrEmpty(Channel.Username)) { if (Channel.ServiceType == "rtsp") Username = Password = null; else { Username = Channel.Username; Password = Channel.Password; } } // RTSP needs no credentials
 			streamArgs.RtmpUrl = Channel.RtmpUrl;
 			streamArgs.StreamName = Channel.StreamName;
-			isValid = GetRtmp(out _, out _);
 			// The result is also kept in isRtmpValid.
-			return isRtmpValid = isValid;
+			return isRtmpValid = GetRtmp(out _, out _);
 		}
 	}
 }
