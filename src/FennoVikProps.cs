@@ -51,9 +51,9 @@ namespace FennoVik
         {
             // The base fetch repopulates the combo box and loses the text, so it is saved here and
             // put back in finally. With no text yet, the stored channel is used.
-            string prevShortUrl = cboStreamChannel.Text;
-            if (string.IsNullOrEmpty(prevShortUrl))
-                prevShortUrl = cboStreamChannel.Text = Channel.StreamChannel;
+            string prevStreamChannel = cboStreamChannel.Text;
+            if (string.IsNullOrEmpty(prevStreamChannel))
+                prevStreamChannel = cboStreamChannel.Text = Channel.StreamChannel;
 
             // Detached so filling the list does not flip the protocol buttons once per added item.
             cboStreamChannel.SelectedIndexChanged -= cboStreamChannel_SelectedIndexChanged;
@@ -78,7 +78,7 @@ namespace FennoVik
             finally
             {
                 cboStreamChannel.SelectedIndexChanged += cboStreamChannel_SelectedIndexChanged;
-                cboStreamChannel.Text = prevShortUrl;
+                cboStreamChannel.Text = prevStreamChannel;
                 // Called directly because the selection change during the refill happened while
                 // the handler was detached.
                 cboStreamChannel_SelectedIndexChanged(null, null);
@@ -153,8 +153,8 @@ namespace FennoVik
 
         protected override bool OnBeforeValidate(bool isBwTesting)
         {
-            string shortUrl = txtUsername.Text;
-            if (string.IsNullOrEmpty(shortUrl))
+            string username = txtUsername.Text;
+            if (string.IsNullOrEmpty(username))
             {
                 // Messages appear only for a bandwidth test. Otherwise the check fails without a
                 // prompt.
@@ -163,8 +163,8 @@ namespace FennoVik
                 return false;
             }
 
-            string secretKey = txtPassword.Text;
-            if (string.IsNullOrEmpty(secretKey))
+            string password = txtPassword.Text;
+            if (string.IsNullOrEmpty(password))
             {
                 if (isBwTesting)
                     frmMessageBox.Show(GetLocalizedText("msgPasswordEmpty"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -179,9 +179,9 @@ namespace FennoVik
                 return false;
             }
 
-            var StreamChannelUrl = cboStreamChannel.SelectedValue.ToString();
+            var streamChannelUrl = cboStreamChannel.SelectedValue.ToString();
 
-            if (String.IsNullOrEmpty(StreamChannelUrl))
+            if (String.IsNullOrEmpty(streamChannelUrl))
             {
                 if (isBwTesting)
                     frmMessageBox.Show(string.Format(GetLocalizedText("StreamChannelIsEmpty"), MenuName), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -270,7 +270,7 @@ namespace FennoVik
                 if (txtUsername.Text.Length > 0 && txtPassword.Text.Length > 0)
                 {
                     fetchChannels = true;
-                };
+                }
             }
 
             base.txtUsername_Validated(sender, e);
